@@ -27,3 +27,15 @@ public static class GUIRelative
 		return num;
 	}
 }
+
+public enum MUIxAnchor
+{
+	Left,
+	Right
+}
+
+public enum MUIyAnchor
+{
+	Top,
+	Bottom
+}
