@@ -97,26 +97,28 @@ public class GameTests
 	{
 		Load(3);
 		SteeringControl wheel = Get<SteeringControl>("wheel_controller");
-		// The wheel's pivot stands at 160, 160; each point is a quarter turn on from the last, and
-		// the step from 270 to 0 degrees crosses the seam.
-		Vector2[] round = { new Vector2(260f, 160f), new Vector2(160f, 60f), new Vector2(60f, 160f), new Vector2(160f, 260f), new Vector2(260f, 160f), new Vector2(160f, 60f) };
-		Player.Touch(1, TouchPhase.Began, round[0]);
-		Player.Touch(1, TouchPhase.Moved, round[1]);
+		// The wheel's pivot stands at 160, 160; the points lie at 0, 90, 180 and 270 degrees round it.
+		Vector2 p0 = new Vector2(260f, 160f), p90 = new Vector2(160f, 60f), p180 = new Vector2(60f, 160f), p270 = new Vector2(160f, 260f);
+		Player.Touch(1, TouchPhase.Began, p0);
+		Player.Touch(1, TouchPhase.Moved, p90);
 		Assert.Equal(90f, wheel.finalangle, 2);
 		Assert.Equal(0.25f, wheel.x, 3);
-		Player.Touch(1, TouchPhase.Moved, round[2]);
-		Player.Touch(1, TouchPhase.Moved, round[3]);
-		Player.Touch(1, TouchPhase.Moved, round[4]);
+		// From 270 to 0 the step crosses the seam as +90; the turn stops at 360.
+		foreach (Vector2 point in new[] { p180, p270, p0, p90 })
+		{
+			Player.Touch(1, TouchPhase.Moved, point);
+		}
 		Assert.Equal(360f, wheel.finalangle, 2);
-		Player.Touch(1, TouchPhase.Moved, round[5]);
-		Assert.Equal(360f, wheel.finalangle, 2);
-		Player.Touch(1, TouchPhase.Ended, round[5]);
-		Player.Wait(1f);
+		// From 0 back to 270 the step crosses the seam as -90.
+		Player.Touch(1, TouchPhase.Moved, p0);
+		Player.Touch(1, TouchPhase.Moved, p270);
+		Assert.Equal(180f, wheel.finalangle, 2);
+		Player.Touch(1, TouchPhase.Ended, p270);
+		Player.Wait(0.5f);
 		Assert.True(wheel.finalangle > 0f);
 		Player.Wait(0.5f);
 		Assert.Equal(0f, wheel.x);
 	}
-
 	[Fact]
 	public void DriveButtonsSetTheControlsAndTheNeedleFollowsTheSpeed()
 	{
@@ -131,9 +133,11 @@ public class GameTests
 		Player.Frame();
 		Assert.Equal(62, Car_Controller.maxtorque);
 		Touch(2, TouchPhase.Ended, "RVE");
+		// The joystick marks the controls, then the car's collider clears them.
 		Touch(3, TouchPhase.Began, "car");
+		Player.Touch(4, TouchPhase.Began, new Vector2(350f, 330f));
 		Assert.False(TouchControl.controle_active);
-		Touch(4, TouchPhase.Began, "stop");
+		Touch(5, TouchPhase.Began, "stop");
 		Assert.Equal(new object[] { 0, true, true }, new object[] { TouchControl.moveCar, TouchControl.handbrake, TouchControl.controle_active });
 		Player.Find("car").active = false;
 		Car_Controller.currentspeed = 2.5f;
