@@ -136,6 +136,13 @@ public class SteeringControl : MonoBehaviour
 				{
 					this.returning = false;
 					this.fingerid = touch.fingerId;
+					// A finger that slides in turns the wheel from where it enters, as one that begins there.
+					Vector2 vector3 = vector - this.pivotpoint;
+					this.angletpos1final = Mathf.Atan2(vector3.y, vector3.x) * 57.29578f;
+					if (!(this.angletpos1final >= 0f))
+					{
+						this.angletpos1final = 360f + this.angletpos1final;
+					}
 				}
 			}
 			if ((touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) && ((touch.fingerId == this.fingerid && this.touchrect.Contains(vector)) || this.touchrect.Contains(vector)))

@@ -42,7 +42,7 @@ public class Timer : MonoBehaviour
 	public virtual void Clock()
 	{
 		// The third field counts hundredths, about 100 per second, and rolls over at 99 into
-		// seconds and then minutes.
+		// seconds and then minutes, keeping what it ran past 100.
 		if (this.miliseconds >= 99f)
 		{
 			if (this.seconds >= 59)
@@ -54,7 +54,7 @@ public class Timer : MonoBehaviour
 			{
 				this.seconds++;
 			}
-			this.miliseconds = 0f;
+			this.miliseconds -= 100f;
 		}
 		this.miliseconds += Time.deltaTime * 100f;
 		int num = (int)this.miliseconds;

@@ -118,6 +118,11 @@ public class GameTests
 		Assert.True(wheel.finalangle > 0f);
 		Player.Wait(0.5f);
 		Assert.Equal(0f, wheel.x);
+		// A finger that slides onto the free wheel takes it from where it enters, with no jump.
+		Player.Touch(2, TouchPhase.Began, new Vector2(360f, 160f));
+		Player.Touch(2, TouchPhase.Moved, p90);
+		Player.Touch(2, TouchPhase.Moved, p90);
+		Assert.Equal(0f, wheel.finalangle);
 	}
 	[Fact]
 	public void DriveButtonsSetTheControlsAndTheNeedleFollowsTheSpeed()
