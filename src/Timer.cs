@@ -57,7 +57,7 @@ public class Timer : MonoBehaviour
 			this.miliseconds -= 100f;
 		}
 		this.miliseconds += Time.deltaTime * 100f;
-		int num = (int)this.miliseconds;
-		this.timer.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)this.minutes), ":"), (object)this.seconds), ":"), (object)num);
+		int hundredths = (int)this.miliseconds;
+		this.timer.text = this.minutes + ":" + this.seconds + ":" + hundredths;
 	}
 }
