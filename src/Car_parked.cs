@@ -78,7 +78,6 @@ public class Car_parked : MonoBehaviour
 
 	public virtual void Start()
 	{
-		bool flag = true;
 		Car_parked._lefttop = false;
 		this._collision = false;
 		// All four sources are added to the main camera, not to the car, so every clip plays at
@@ -112,7 +111,7 @@ public class Car_parked : MonoBehaviour
 		this.congscreen.active = false;
 		// The background and engine loops only start when sound is on; when sound is off,
 		// audio_source3 still exists at zero volume.
-		if (LevelSelection.sound == flag)
+		if (LevelSelection.sound)
 		{
 			this.audio_source2.Play();
 			this.audio_source3.Play();
@@ -121,7 +120,6 @@ public class Car_parked : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		for (int i = 0; i < Input.touchCount; i++)
 		{
 			Touch touch = Input.GetTouch(i);
@@ -176,7 +174,7 @@ public class Car_parked : MonoBehaviour
 				}
 			}
 		}
-		if (this._collision == flag)
+		if (this._collision)
 		{
 			// hittedsss makes the death count rise once per crash, even though this block runs on
 			// every frame after the collision.
@@ -209,7 +207,7 @@ public class Car_parked : MonoBehaviour
 		}
 		// When any end screen is active, input and movement are halted and both loops stop. This
 		// runs every frame while the screen stays up.
-		if (this.losescreen.active == flag || this.winscreen.active == flag || this.timeupscreen.active == flag || this.congscreen.active)
+		if (this.losescreen.active || this.winscreen.active || this.timeupscreen.active || this.congscreen.active)
 		{
 			TouchControl.controle_active = true;
 			TouchControl.moveCar = 0;
@@ -230,10 +228,9 @@ public class Car_parked : MonoBehaviour
 
 	public virtual void OnCollisionEnter(Collision collision)
 	{
-		bool flag = true;
 		if (collision.gameObject.tag == "Collision")
 		{
-			if (LevelSelection.sound == flag)
+			if (LevelSelection.sound)
 			{
 				this.audio_source2.Stop();
 				this.audio_source3.Stop();

@@ -11,11 +11,10 @@ public class GameWin : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		// The tap is tested against the Playagain button, but the level loaded is scene 0.
 		if (Input.GetMouseButtonDown(0) && (this.Playagain).HitTest(Input.mousePosition))
 		{
-			if (LevelSelection.sound == flag)
+			if (LevelSelection.sound)
 			{
 				this.audio.PlayOneShot(this.audio_clip);
 			}

@@ -15,12 +15,11 @@ public class LoseScreen : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		if (Input.GetMouseButtonDown(0))
 		{
 			if ((this.Playagain).HitTest(Input.mousePosition))
 			{
-				if (LevelSelection.sound == flag)
+				if (LevelSelection.sound)
 				{
 					this.audio.PlayOneShot(this.audio_clip);
 				}
@@ -30,7 +29,7 @@ public class LoseScreen : MonoBehaviour
 			}
 			if ((this.Levelselection).HitTest(Input.mousePosition))
 			{
-				if (LevelSelection.sound == flag)
+				if (LevelSelection.sound)
 				{
 					this.audio.PlayOneShot(this.audio_clip);
 				}

@@ -110,10 +110,9 @@ public class TouchControl : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		if (Input.GetMouseButtonDown(0) && (this.levelselection).HitTest(Input.mousePosition))
 		{
-			if (LevelSelection.sound == flag)
+			if (LevelSelection.sound)
 			{
 				this.audio.PlayOneShot(this.audio_clip);
 			}
