@@ -24,7 +24,7 @@ public class Car_Controller : MonoBehaviour
 		}
 		else
 		{
-			this.rigidbody.AddRelativeForce(new Vector3(0f, 0f, (float)(TouchControl.moveCar * Car_Controller.maxtorque)));
+			this.rigidbody.AddRelativeForce(new Vector3(0f, 0f, TouchControl.moveCar * Car_Controller.maxtorque));
 			this.transform.Rotate(0f, this.steering.x * 30f * Car_Controller.currentspeed * Time.deltaTime, 0f);
 		}
 		Car_Controller.currentspeed = this.rigidbody.velocity.magnitude;

@@ -82,19 +82,19 @@ public class Car_parked : MonoBehaviour
 		this._collision = false;
 		// All four sources are added to the main camera, not to the car, so every clip plays at
 		// the camera's position.
-		this.audio_source = ((AudioSource)(Camera.mainCamera.gameObject.AddComponent(typeof(AudioSource))));
+		this.audio_source = (AudioSource)Camera.mainCamera.gameObject.AddComponent(typeof(AudioSource));
 		this.audio_source.clip = this.car_start;
 		this.audio_source.playOnAwake = false;
 		this.audio_source.volume = 0.7f;
-		this.audio_source1 = ((AudioSource)(Camera.mainCamera.gameObject.AddComponent(typeof(AudioSource))));
+		this.audio_source1 = (AudioSource)Camera.mainCamera.gameObject.AddComponent(typeof(AudioSource));
 		this.audio_source1.clip = this.car_crash_clip;
 		this.audio_source1.playOnAwake = false;
-		this.audio_source2 = ((AudioSource)(Camera.mainCamera.gameObject.AddComponent(typeof(AudioSource))));
+		this.audio_source2 = (AudioSource)Camera.mainCamera.gameObject.AddComponent(typeof(AudioSource));
 		this.audio_source2.clip = this.BG_clip;
 		this.audio_source2.playOnAwake = false;
 		this.audio_source2.loop = true;
 		this.audio_source2.volume = 0.7f;
-		this.audio_source3 = ((AudioSource)(Camera.mainCamera.gameObject.AddComponent(typeof(AudioSource))));
+		this.audio_source3 = (AudioSource)Camera.mainCamera.gameObject.AddComponent(typeof(AudioSource));
 		this.audio_source3.clip = this.Acc;
 		this.audio_source3.playOnAwake = false;
 		this.audio_source3.loop = true;
@@ -127,7 +127,7 @@ public class Car_parked : MonoBehaviour
 			{
 				// Each touch on the accelerator adds 0.15, capped at 0.65. Against the 0.1 taken
 				// every frame, one held touch nets +0.05 a frame.
-				if ((this._Acc).GetScreenRect().Contains(touch.position))
+				if (this._Acc.GetScreenRect().Contains(touch.position))
 				{
 					this.audio_source3.volume = this.audio_source3.volume + 0.15f;
 					if (!(this.audio_source3.volume <= 0.65f))
@@ -198,7 +198,7 @@ public class Car_parked : MonoBehaviour
 		}
 		// The time-up check runs after the crash check, so when both happen the time-up screen
 		// replaces the lose screen.
-		if ((Timer.timeup))
+		if (Timer.timeup)
 		{
 			this.control.active = false;
 			this.losescreen.active = false;

@@ -12,7 +12,7 @@ public class GameWin : MonoBehaviour
 	public virtual void Update()
 	{
 		// The tap is tested against the Playagain button, but the level loaded is scene 0.
-		if (Input.GetMouseButtonDown(0) && (this.Playagain).HitTest(Input.mousePosition))
+		if (Input.GetMouseButtonDown(0) && this.Playagain.HitTest(Input.mousePosition))
 		{
 			if (LevelSelection.sound)
 			{

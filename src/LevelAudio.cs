@@ -16,9 +16,9 @@ public class LevelAudio : MonoBehaviour
 
 	public virtual void Start()
 	{
-		this.audio_source = ((AudioSource)(this.gameObject.AddComponent(typeof(AudioSource))));
-		this.audio_source1 = ((AudioSource)(this.gameObject.AddComponent(typeof(AudioSource))));
-		(this.audio_source).audio.clip = this.bg_clip;
+		this.audio_source = (AudioSource)this.gameObject.AddComponent(typeof(AudioSource));
+		this.audio_source1 = (AudioSource)this.gameObject.AddComponent(typeof(AudioSource));
+		this.audio_source.audio.clip = this.bg_clip;
 	}
 
 	public virtual void Update()

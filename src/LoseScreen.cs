@@ -17,7 +17,7 @@ public class LoseScreen : MonoBehaviour
 	{
 		if (Input.GetMouseButtonDown(0))
 		{
-			if ((this.Playagain).HitTest(Input.mousePosition))
+			if (this.Playagain.HitTest(Input.mousePosition))
 			{
 				if (LevelSelection.sound)
 				{
@@ -27,7 +27,7 @@ public class LoseScreen : MonoBehaviour
 				// are started.
 				this.StartCoroutine(this.LoadGamePlay(0.5f));
 			}
-			if ((this.Levelselection).HitTest(Input.mousePosition))
+			if (this.Levelselection.HitTest(Input.mousePosition))
 			{
 				if (LevelSelection.sound)
 				{

@@ -37,7 +37,7 @@ public class RayCastController : MonoBehaviour
 		Touch[] touches = Input.touches;
 		for (int length = touches.Length; num < length; num++)
 		{
-			ray = (this.cam1).camera.ScreenPointToRay(touches[num].position);
+			ray = this.cam1.camera.ScreenPointToRay(touches[num].position);
 			raycastHit = new RaycastHit();
 			if (Physics.Raycast(ray, out raycastHit, 100f))
 			{

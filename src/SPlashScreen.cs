@@ -19,14 +19,14 @@ public class SPlashScreen : MonoBehaviour
 
 	public virtual void Start()
 	{
-		this.audio_source = ((AudioSource)(Camera.mainCamera.gameObject.AddComponent(typeof(AudioSource))));
+		this.audio_source = (AudioSource)Camera.mainCamera.gameObject.AddComponent(typeof(AudioSource));
 		this.audio_source.clip = this.audio_clip;
 		this.audio_source.playOnAwake = false;
 	}
 
 	public virtual void Update()
 	{
-		if (Input.GetMouseButtonDown(0) && (this.Splash_screen).HitTest(Input.mousePosition))
+		if (Input.GetMouseButtonDown(0) && this.Splash_screen.HitTest(Input.mousePosition))
 		{
 			this.audio_source.PlayOneShot(this.audio_clip);
 			// The 0.5 s delay gives the click sound time to be heard before the scene changes.

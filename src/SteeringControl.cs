@@ -54,13 +54,13 @@ public class SteeringControl : MonoBehaviour
 		// px wheel.
 		if (num > 480 || num2 > 320)
 		{
-			this.rect = new Rect(20f, (float)Screen.height - 300f, 280f, 280f);
-			this.touchrect = new Rect(10f, (float)Screen.height - 315f, 300f, 300f);
+			this.rect = new Rect(20f, Screen.height - 300f, 280f, 280f);
+			this.touchrect = new Rect(10f, Screen.height - 315f, 300f, 300f);
 		}
 		if (num < 481 || num2 < 321)
 		{
-			this.rect = new Rect(20f, (float)Screen.height - 165f, 160f, 160f);
-			this.touchrect = new Rect(15f, (float)Screen.height - 175f, 175f, 175f);
+			this.rect = new Rect(20f, Screen.height - 165f, 160f, 160f);
+			this.touchrect = new Rect(15f, Screen.height - 175f, 175f, 175f);
 		}
 	}
 

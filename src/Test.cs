@@ -15,7 +15,7 @@ public class Test : MonoBehaviour
 	public virtual void Update()
 	{
 		// Tapping hi swaps its texture for hello.
-		if (Input.GetMouseButtonDown(0) && (this.hi).HitTest(Input.mousePosition))
+		if (Input.GetMouseButtonDown(0) && this.hi.HitTest(Input.mousePosition))
 		{
 			Debug.Log("hhghdh");
 			this.hi.texture = this.hello;

@@ -11,7 +11,7 @@ public class Threading : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float num = 1f / (float)this.goalFPS - Time.deltaTime;
+		float num = 1f / this.goalFPS - Time.deltaTime;
 		if (!(num <= 0f))
 		{
 			this.millisecondsToWait++;
@@ -22,6 +22,6 @@ public class Threading : MonoBehaviour
 		}
 		// The sleep is clamped to 0..1000/goalFPS ms, which is at most 16 ms at 60 FPS. The
 		// counter itself is not clamped, so it can keep drifting beyond that range.
-		Thread.Sleep((int)Mathf.Clamp((float)this.millisecondsToWait, 0f, 1f / (float)this.goalFPS * 1000f));
+		Thread.Sleep((int)Mathf.Clamp(this.millisecondsToWait, 0f, 1f / this.goalFPS * 1000f));
 	}
 }

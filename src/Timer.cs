@@ -17,7 +17,7 @@ public class Timer : MonoBehaviour
 
 	public virtual void Start()
 	{
-		this.timer = ((TextMesh)(this.GetComponent(typeof(TextMesh))));
+		this.timer = (TextMesh)this.GetComponent(typeof(TextMesh));
 		Timer.timeup = false;
 	}
 

@@ -110,7 +110,7 @@ public class TouchControl : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (Input.GetMouseButtonDown(0) && (this.levelselection).HitTest(Input.mousePosition))
+		if (Input.GetMouseButtonDown(0) && this.levelselection.HitTest(Input.mousePosition))
 		{
 			if (LevelSelection.sound)
 			{
@@ -125,17 +125,17 @@ public class TouchControl : MonoBehaviour
 			// controle_active. A new touch anywhere else clears it.
 			if (touch.phase == TouchPhase.Began || touch.phase == TouchPhase.Stationary || touch.phase == TouchPhase.Moved)
 			{
-				if ((this.joystick_area).GetScreenRect().Contains(touch.position) || (this.camera_change).GetScreenRect().Contains(touch.position) || (this.levelselection).GetScreenRect().Contains(touch.position))
+				if (this.joystick_area.GetScreenRect().Contains(touch.position) || this.camera_change.GetScreenRect().Contains(touch.position) || this.levelselection.GetScreenRect().Contains(touch.position))
 				{
 					TouchControl.controle_active = true;
 				}
 				if (touch.phase == TouchPhase.Began)
 				{
-					if (!(this.joystick_area).GetScreenRect().Contains(touch.position))
+					if (!this.joystick_area.GetScreenRect().Contains(touch.position))
 					{
-						if (!(this.camera_change).GetScreenRect().Contains(touch.position))
+						if (!this.camera_change.GetScreenRect().Contains(touch.position))
 						{
-							if (!(this.levelselection).GetScreenRect().Contains(touch.position))
+							if (!this.levelselection.GetScreenRect().Contains(touch.position))
 							{
 								TouchControl.controle_active = false;
 							}

@@ -22,7 +22,7 @@ public class WinScreen : MonoBehaviour
 	{
 		if (Input.GetMouseButtonDown(0))
 		{
-			if ((this.Playagain).HitTest(Input.mousePosition))
+			if (this.Playagain.HitTest(Input.mousePosition))
 			{
 				if (LevelSelection.sound)
 				{
@@ -30,7 +30,7 @@ public class WinScreen : MonoBehaviour
 				}
 				this.StartCoroutine(this.LoadGamePlay(0.5f));
 			}
-			if ((this.NextLevel).HitTest(Input.mousePosition))
+			if (this.NextLevel.HitTest(Input.mousePosition))
 			{
 				if (LevelSelection.sound)
 				{
