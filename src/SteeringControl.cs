@@ -91,7 +91,7 @@ public class SteeringControl : MonoBehaviour
 				Vector2 vector2 = this.tpos1 - this.pivotpoint;
 				// Radians are converted to degrees and folded into 0..360, so the difference taken
 				// below is never off by a full turn.
-				this.angletpos1 = Mathf.Atan2(vector2.y, vector2.x) * 57.29578f;
+				this.angletpos1 = Mathf.Atan2(vector2.y, vector2.x) * Mathf.Rad2Deg;
 				if (!(this.angletpos1 >= 0f))
 				{
 					this.angletpos1 = 360f + this.angletpos1;
@@ -102,7 +102,7 @@ public class SteeringControl : MonoBehaviour
 			{
 				this.tpos2 = vector;
 				Vector2 vector4 = this.tpos2 - this.pivotpoint;
-				this.angletpos2 = Mathf.Atan2(vector4.y, vector4.x) * 57.29578f;
+				this.angletpos2 = Mathf.Atan2(vector4.y, vector4.x) * Mathf.Rad2Deg;
 				if (!(this.angletpos2 >= 0f))
 				{
 					this.angletpos2 = 360f + this.angletpos2;
@@ -138,7 +138,7 @@ public class SteeringControl : MonoBehaviour
 					this.fingerid = touch.fingerId;
 					// A finger that slides in turns the wheel from where it enters, as one that begins there.
 					Vector2 vector3 = vector - this.pivotpoint;
-					this.angletpos1final = Mathf.Atan2(vector3.y, vector3.x) * 57.29578f;
+					this.angletpos1final = Mathf.Atan2(vector3.y, vector3.x) * Mathf.Rad2Deg;
 					if (!(this.angletpos1final >= 0f))
 					{
 						this.angletpos1final = 360f + this.angletpos1final;
