@@ -8,23 +8,23 @@ public static class GUIRelative
 	/// </summary>
 	public static float xPercentFrom(MUIxAnchor anchor, float width, float percentOffset)
 	{
-		float num = width * percentOffset;
+		float offset = width * percentOffset;
 		if (anchor == MUIxAnchor.Right)
 		{
-			num = -num;
+			offset = -offset;
 		}
-		return num;
+		return offset;
 	}
 
 	public static float yPercentFrom(MUIyAnchor anchor, float height, float percentOffset)
 	{
 		// With a bottom anchor the offset is negated, so it points inward from that edge.
-		float num = height * percentOffset;
+		float offset = height * percentOffset;
 		if (anchor == MUIyAnchor.Bottom)
 		{
-			num = -num;
+			offset = -offset;
 		}
-		return num;
+		return offset;
 	}
 }
 

@@ -38,7 +38,6 @@ public class RayCastController : MonoBehaviour
 		for (int length = touches.Length; num < length; num++)
 		{
 			ray = this.cam1.camera.ScreenPointToRay(touches[num].position);
-			raycastHit = new RaycastHit();
 			if (Physics.Raycast(ray, out raycastHit, 100f))
 			{
 				if (touches[num].phase == TouchPhase.Began)
@@ -114,9 +113,9 @@ public class RayCastController : MonoBehaviour
 		}
 		// Maps speed onto the needle angle. At speed 0 the needle sits at 180 degrees, and each
 		// 2.5 of speed turns it 118 degrees further.
-		float num2 = 180f - Car_Controller.currentspeed / 2.5f * 118f;
+		float needleAngle = 180f - Car_Controller.currentspeed / 2.5f * 118f;
 		Vector3 vector = this.Arrow.localEulerAngles;
-		vector.y = num2;
+		vector.y = needleAngle;
 		this.Arrow.localEulerAngles = vector;
 	}
 }

@@ -47,17 +47,17 @@ public class SteeringControl : MonoBehaviour
 	public virtual void Awake()
 	{
 		Input.multiTouchEnabled = true;
-		int num = Screen.width;
-		int num2 = Screen.height;
+		int width = Screen.width;
+		int height = Screen.height;
 		// Screens larger than 480x320 get the 280 px wheel. Because this check runs first and the
 		// small-screen check can override it, any screen 480 wide or 320 tall or less gets the 160
 		// px wheel.
-		if (num > 480 || num2 > 320)
+		if (width > 480 || height > 320)
 		{
 			this.rect = new Rect(20f, Screen.height - 300f, 280f, 280f);
 			this.touchrect = new Rect(10f, Screen.height - 315f, 300f, 300f);
 		}
-		if (num < 481 || num2 < 321)
+		if (width < 481 || height < 321)
 		{
 			this.rect = new Rect(20f, Screen.height - 165f, 160f, 160f);
 			this.touchrect = new Rect(15f, Screen.height - 175f, 175f, 175f);
@@ -77,21 +77,18 @@ public class SteeringControl : MonoBehaviour
 		for (int i = 0; i < touchCount; i++)
 		{
 			Touch touch = Input.GetTouch(i);
-			float x = touch.position.x;
-			float num = (float)Screen.height;
-			Vector2 position = touch.position;
 			// Touch y is flipped into GUI space, with the origin at the top left, to match rect
 			// and touchrect.
-			Vector2 vector = new Vector2(x, num - position.y);
+			Vector2 vector = new Vector2(touch.position.x, Screen.height - touch.position.y);
 			if (touch.phase == TouchPhase.Began && this.touchrect.Contains(vector))
 			{
 				this.returning = false;
 				this.tpos1 = vector;
 				this.fingerid = touch.fingerId;
-				Vector2 vector2 = this.tpos1 - this.pivotpoint;
+				Vector2 offset = this.tpos1 - this.pivotpoint;
 				// Radians are converted to degrees and folded into 0..360, so the difference taken
 				// below is never off by a full turn.
-				this.angletpos1 = Mathf.Atan2(vector2.y, vector2.x) * Mathf.Rad2Deg;
+				this.angletpos1 = Mathf.Atan2(offset.y, offset.x) * Mathf.Rad2Deg;
 				if (!(this.angletpos1 >= 0f))
 				{
 					this.angletpos1 = 360f + this.angletpos1;
@@ -101,8 +98,8 @@ public class SteeringControl : MonoBehaviour
 			if ((touch.phase == TouchPhase.Moved || touch.phase == TouchPhase.Stationary) && this.touchrect.Contains(vector) && touch.fingerId == this.fingerid)
 			{
 				this.tpos2 = vector;
-				Vector2 vector4 = this.tpos2 - this.pivotpoint;
-				this.angletpos2 = Mathf.Atan2(vector4.y, vector4.x) * Mathf.Rad2Deg;
+				Vector2 offset = this.tpos2 - this.pivotpoint;
+				this.angletpos2 = Mathf.Atan2(offset.y, offset.x) * Mathf.Rad2Deg;
 				if (!(this.angletpos2 >= 0f))
 				{
 					this.angletpos2 = 360f + this.angletpos2;
@@ -137,8 +134,8 @@ public class SteeringControl : MonoBehaviour
 					this.returning = false;
 					this.fingerid = touch.fingerId;
 					// A finger that slides in turns the wheel from where it enters, as one that begins there.
-					Vector2 vector3 = vector - this.pivotpoint;
-					this.angletpos1final = Mathf.Atan2(vector3.y, vector3.x) * Mathf.Rad2Deg;
+					Vector2 offset = vector - this.pivotpoint;
+					this.angletpos1final = Mathf.Atan2(offset.y, offset.x) * Mathf.Rad2Deg;
 					if (!(this.angletpos1final >= 0f))
 					{
 						this.angletpos1final = 360f + this.angletpos1final;

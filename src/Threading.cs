@@ -11,8 +11,8 @@ public class Threading : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float num = 1f / this.goalFPS - Time.deltaTime;
-		if (!(num <= 0f))
+		float timeLeft = 1f / this.goalFPS - Time.deltaTime;
+		if (!(timeLeft <= 0f))
 		{
 			this.millisecondsToWait++;
 		}
