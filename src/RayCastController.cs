@@ -33,9 +33,8 @@ public class RayCastController : MonoBehaviour
 	{
 		Ray ray;
 		RaycastHit raycastHit;
-		int num = 0;
 		Touch[] touches = Input.touches;
-		for (int length = touches.Length; num < length; num++)
+		for (int num = 0; num < touches.Length; num++)
 		{
 			ray = this.cam1.camera.ScreenPointToRay(touches[num].position);
 			if (Physics.Raycast(ray, out raycastHit, 100f))
